@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+using GoogleMobileAds.Api;
+
+
+/// <summary>
+/// Empty class with no members, so nothing can create or show a native ad through it yet.
+/// </summary>
+internal class CAAdmobNativeAd
+{
+}

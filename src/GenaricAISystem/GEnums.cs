@@ -1,0 +1,7 @@
+namespace GenaricAISystem
+{ 
+public class GEnums 
+{
+   
+}
+}

@@ -1,0 +1,16 @@
+namespace HeliAI
+{
+    using UnityEngine;
+
+    using static UnityEngine.Object;
+
+    [CreateAssetMenu(fileName = "MovingState")]
+    public class Patroling_Action : Action
+    {
+        public override void DO(HeliAI aI)
+        {
+            // Moves the helicopter along its own forward axis at movingSpeed units per second.
+            aI.transform.Translate(Vector3.forward * aI.movingSpeed * Time.deltaTime);
+        }
+    }
+}
