@@ -1,8 +1,6 @@
 using System;
-using SimpleJSON;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Networking;
 
 /// <summary>
 /// Serializable so Unity can show and save these fields in the inspector; only public string fields

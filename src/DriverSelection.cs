@@ -34,7 +34,7 @@ public class DriverSelection : MonoBehaviour
     {
         cam.GetComponent<RG_RotateAround>().enabled = true;
         // Saved as text under driverNumber.
-        UGameManager.GameManager._instance.setData(UGameManager.GameState.driverNumber, _selectedItem.ToString());
+        UGameManager.GameManager._instance.setData(GameState.driverNumber, _selectedItem.ToString());
     }
 
     public void btnBack()

@@ -1,4 +1,5 @@
 using DG.Tweening;
+using RG_RotateAround1;
 using UnityEngine;
 using UnityEngine.UI;
 using Button = UnityEngine.UI.Button;

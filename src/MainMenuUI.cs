@@ -6,8 +6,6 @@ using GameAnalyticsSDK;
 using UGameManager;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.Serialization;
-using UnityEngine.SocialPlatforms;
 using UnityEngine.UI;
 using Object = System.Object;
 

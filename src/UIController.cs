@@ -1,10 +1,4 @@
-using Assets.Scripts.Utils;
-using consoliGSSLibrary.Analytics;
-using consoliGSSLibrary.Utils;
-using DG.DemiLib;
 using DG.Tweening;
-using Google.Play.Review;
-using GoogleMobileAds.Api;
 using System;
 using System.Collections;
 using System.Collections.Generic;
