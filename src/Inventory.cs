@@ -64,9 +64,7 @@ public class Inventory : MonoBehaviour
     public void btnArrow(int number)
     {
         SoundManager._instance.ClickSound();
-        // C# modulo keeps the sign, so going back from 0 gives -1; Abs turns that into 1, not the
-        // last item.
-        indx = (indx+number)%jaz.Length;
+        indx = ((indx + number) % jaz.Length + jaz.Length) % jaz.Length;
         int value = Mathf.Abs(indx);
          jaz[value].SetActive(true);
          // Item 0 is always treated as unlocked, whatever the saved lock state says.

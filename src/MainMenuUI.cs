@@ -96,6 +96,7 @@ public class MainMenuUI : MonoBehaviour
         }
 
         AnimateButtons(btnForAnimation);
+        StartCoroutine(startAnimation());
         GameAnalytics.Initialize();
     }
 
@@ -266,6 +267,7 @@ public class MainMenuUI : MonoBehaviour
 
     public void resetAchivment()
     {
+        HandleAction1(true);
     }
 
     private void HandleAction1(bool obj)

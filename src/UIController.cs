@@ -63,7 +63,14 @@ public class UIController:MonoBehaviour {
     // This pairs with the unsubscribe in OnDestroy, so a destroyed controller is not left on the
     // static event after a scene reload.
     GameEvents._event += GameEvents__Event;
-    UGameManager.GameManager._instance.getIntData(GameState.hideBox);
+    if (UGameManager.GameManager._instance.getIntData(GameState.hideBox) == 1)
+    {
+      tutorialPnl.SetActive(false);
+    }
+    else
+    {
+      StartCoroutine(HideTutorial());
+    }
     // Only minute and second are stored. Home later turns them into elapsed seconds through
     // calculateTime.
     initialMint = System.DateTime.Now.Minute;
