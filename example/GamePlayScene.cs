@@ -114,7 +114,7 @@ public static class GamePlayScene
 
     static PlayerController Vehicle(int v, Systems[] systems)
     {
-        var car = Go("Vehicle" + v, null, 0, 1, 0, false);
+        var car = Go("Vehicle" + v, null, 0, 1, -20, false);
         car.tag = "bikeBody";
         car.layer = PlayerLayer;
         car.AddComponent<Rigidbody>();
