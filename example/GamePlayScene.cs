@@ -224,7 +224,9 @@ public static class GamePlayScene
         Box(wall, 200, 1, 10);
         wall.AddComponent<GameOver>();
 
-        var pointer = Go("TargetPointer", t, 0, 1, 40);
+        var pointerCanvas = Go("PointerCanvas", t, 0, 1, 40);
+        pointerCanvas.transform.localScale = Vector3.one * 0.01f;
+        var pointer = Go("TargetPointer", pointerCanvas.transform);
         pointer.AddComponent<RectTransform>();
         pointer.AddComponent<TargetPointer>().target = target.gameObject;
         var water = Go("Water", t, 0, -1, -30);
