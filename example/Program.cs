@@ -33,15 +33,23 @@ public static class Program
             Console.WriteLine("> " + line);
             var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             float At(int i) => float.Parse(words[i], CultureInfo.InvariantCulture);
-            switch (words[0])
+            try
             {
-                case "tap": Tap(words[1], words.Length > 2 ? string.Join(" ", words.Skip(2)) : null); break;
-                case "touch": CF2Input.Press(At(1), At(2)); break;
-                case "drag": CF2Input.Move(At(1), At(2)); break;
-                case "release": CF2Input.Release(); break;
-                case "wait": Host.Seconds(At(1)); continue;
-                case "show": Show(); continue;
-                default: Console.WriteLine("unknown command: " + words[0]); continue;
+                switch (words[0])
+                {
+                    case "tap": Tap(words[1], words.Length > 2 ? string.Join(" ", words.Skip(2)) : null); break;
+                    case "touch": CF2Input.Press(At(1), At(2)); break;
+                    case "drag": CF2Input.Move(At(1), At(2)); break;
+                    case "release": CF2Input.Release(); break;
+                    case "wait": Host.Seconds(At(1)); continue;
+                    case "show": Show(); continue;
+                    default: Console.WriteLine("unknown command: " + words[0]); continue;
+                }
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("cannot run '" + line + "': " + (e.InnerException ?? e).Message);
+                continue;
             }
             Host.Frames(1);
         }

@@ -132,10 +132,11 @@ namespace UnityEngine
             touching = now;
             foreach (var (a, b) in began)
             {
-                if (!a.enabled || !b.enabled) continue;
                 bool trigger = a.isTrigger || b.isTrigger;
-                foreach (var c in a.gameObject.components.ToList()) Host.Send(c, trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? (object)b : new Collision(b));
-                foreach (var c in b.gameObject.components.ToList()) Host.Send(c, trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? (object)a : new Collision(a));
+                foreach (var (self, other) in new[] { (a, b), (b, a) })
+                    if (a.enabled && b.enabled)
+                        foreach (var c in self.gameObject.components.ToList())
+                            Host.Send(c, trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? (object)other : new Collision(other));
             }
         }
     }
