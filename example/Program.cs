@@ -20,7 +20,6 @@ public static class Program
 
     public static void Main()
     {
-        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         Register();
         SceneManager.LoadScene("MainMenu");
