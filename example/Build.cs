@@ -56,12 +56,11 @@ public static class Build
         return panel;
     }
 
-    public static BoxCollider Box(GameObject go, float x, float y, float z, bool trigger = false)
+    public static void Box(GameObject go, float x, float y, float z, bool trigger = false)
     {
         var box = go.AddComponent<BoxCollider>();
         box.size = new Vector3(x, y, z);
         box.isTrigger = trigger;
-        return box;
     }
 
     public static SoundManager Sound()

@@ -230,9 +230,10 @@ public static class GamePlayScene
         pointer.AddComponent<RectTransform>();
         pointer.AddComponent<TargetPointer>().target = target.gameObject;
         var water = Go("Water", t, 0, -1, -30);
-        water.AddComponent<Renderer>().sharedMaterial = new Material { name = "Water" };
-        water.GetComponent<Renderer>().sharedMaterial.SetVector("WaveSpeed", new Vector4(19, 9, -16, -7));
-        water.GetComponent<Renderer>().sharedMaterial.SetFloat("_WaveScale", 0.02f);
+        var material = new Material { name = "Water" };
+        material.SetVector("WaveSpeed", new Vector4(19, 9, -16, -7));
+        material.SetFloat("_WaveScale", 0.02f);
+        water.AddComponent<Renderer>().sharedMaterial = material;
         water.AddComponent<WaterBasic>();
         return level;
     }
