@@ -54,6 +54,7 @@ public class GameController : MonoBehaviour
             {
                 _Acame.SetPlayerPosition(PlayerPositions[testLevelNumber]);
                 _Acame.SetTarget((Targets[testLevelNumber]));
+                _Acame.SetPlayer(_player[playerIndex]);
                 _Acame.gameObject.SetActive(true);
             
             }
@@ -96,6 +97,7 @@ public class GameController : MonoBehaviour
         {
             _Acame.SetPlayerPosition(PlayerPositions[selectedLevel]);
             _Acame.SetTarget(Targets[selectedLevel]);
+            _Acame.SetPlayer(_player[selectedCarId]);
             _Acame.gameObject.SetActive(true);
             
         }

@@ -54,7 +54,6 @@ public class MainMenuUI : MonoBehaviour
             
             UGameManager.GameManager._instance.levelComplete(unlockLevels);
             UGameManager.GameManager._instance.setData(GameState.coin, testCoin.ToString());
-            Coins._instance.UpdateCoin();
             if (UnLockEveryThing)
             {
                 UGameManager.GameManager._instance.setData(GameState.unlockAll,"1");
@@ -72,6 +71,7 @@ public class MainMenuUI : MonoBehaviour
             }
             
         }
+        Coins._instance.UpdateCoin();
         
         // Resets the time scale in case gameplay left the game paused or slowed.
         Time.timeScale = 1.0f;

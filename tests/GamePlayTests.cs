@@ -69,7 +69,7 @@ public class GamePlayTests
     [Fact]
     public void Job10_CutScene()
     {
-        Play.Load("GamePlay");
+        Play.Load("GamePlay", () => gm.setData(GameState.selectedItem, "1"));
         var cut = Play.Named("CutScene Camera").transform;
         var target = Play.Named("WarMachine A").transform.position;
         Host.Seconds(0.5f);
@@ -79,7 +79,8 @@ public class GamePlayTests
         Host.Seconds(1.5f);
         Assert.False(cut.gameObject.activeSelf);
         Assert.True(Active("HUD"));
-        Assert.True(Car.activeSelf);
+        Assert.True(Active("Vehicle1"));
+        Assert.False(Car.activeSelf);
     }
 
     [Fact]

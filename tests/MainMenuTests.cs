@@ -158,7 +158,6 @@ public class MainMenuTests
     public void Job05_CoinLabelInBothScenes()
     {
         Play.Load("MainMenu", () => gm.setData(GameState.coin, "700"));
-        Coins._instance.UpdateCoin();
         Assert.Equal("700", Play.Label("txtCoin"));
         SceneManager.LoadScene("GamePlay");
         Host.Frames(1);

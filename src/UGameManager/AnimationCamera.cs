@@ -61,6 +61,11 @@ namespace UGameManager
             Target = _target;
         }
 
+        public void SetPlayer(PlayerController _vehicle)
+        {
+            _player = _vehicle;
+        }
+
         public void SetPlayerPosition(Transform _player)
         {
             playerTran = _player;
