@@ -10,9 +10,10 @@ using UnityStandardAssets.Water;
 using static Build;
 
 /// <summary>
-/// The GamePlay scene: three vehicles, eight levels, the cut-scene camera, the play UI and the
-/// managers. Each level holds two war machines, a zombie, a patrol zombie, a helicopter, a spawner,
-/// a checkpoint that reveals the finish, a game-over zone, a crash wall, a target pointer and water.
+/// The GamePlay scene: three vehicles, each with its follow camera, eight levels, the cut-scene
+/// camera, the play UI and the managers. Each level holds two war machines, a zombie, a patrol
+/// zombie, a helicopter, a spawner, a checkpoint that reveals the finish, a game-over zone, a crash
+/// wall, a target pointer and water.
 /// </summary>
 public static class GamePlayScene
 {
@@ -88,10 +89,6 @@ public static class GamePlayScene
 
         var players = new PlayerController[3];
         for (int v = 0; v < 3; v++) players[v] = Vehicle(v, new Systems[] { radar, missile });
-        var follow = Go("Follow Camera", null, 0, 6, -10).AddComponent<SmoothFollow>();
-        Host.SetField(follow, "target", players[0].transform);
-        Host.SetField(follow, "rotationDamping", 2f);
-        Host.SetField(follow, "heightDamping", 2f);
 
         var game = Go("GameController").AddComponent<GameController>();
         game._player = players;
@@ -139,6 +136,10 @@ public static class GamePlayScene
         shooting.systems = systems;
         shooting.Origion = Go("Launcher", car.transform, 0, 0.5f, 2.5f).transform;
         shooting.raduis = Float(60);
+        var follow = Go("Follow Camera", car.transform, 0, 5, -10).AddComponent<SmoothFollow>();
+        Host.SetField(follow, "target", car.transform);
+        Host.SetField(follow, "rotationDamping", 2f);
+        Host.SetField(follow, "heightDamping", 2f);
         return player;
     }
 
@@ -165,7 +166,7 @@ public static class GamePlayScene
         enemy._healthController = bar.AddComponent<HeathController>();
         enemy._healthController.Filler = Go("ZombieHealth", bar.transform).AddComponent<Image>();
 
-        var patrol = Go("PatrolZombie", t, -20, 1, 20);
+        var patrol = Go("PatrolZombie", t, 15, 1, 4);
         patrol.AddComponent<NavMeshAgent>().stoppingDistance = 0.5f;
         patrol.AddComponent<CapsuleCollider>();
         patrol.AddComponent<Rigidbody>();
@@ -183,7 +184,7 @@ public static class GamePlayScene
         ai.state = state;
         ai._Action = walking;
         ai.animationType = GController.EnemyAnimationType.Humanoid;
-        ai.point = new[] { Go("Point0", t, -20, 1, 20).transform, Go("Point1", t, -28, 1, 28).transform, Go("Point2", t, -12, 1, 28).transform };
+        ai.point = new[] { Go("Point0", t, 15, 1, 4).transform, Go("Point1", t, 10, 1, 4).transform, Go("Point2", t, 20, 1, 4).transform };
 
         var heli = Go("Helicopter", t, 20, 5, 50);
         var heliAI = heli.AddComponent<HeliAI.HeliAI>();

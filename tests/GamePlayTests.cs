@@ -405,10 +405,17 @@ public class GamePlayTests
         var ai = Play.Find<GController>();
         Assert.Contains(ai.agent.destination, ai.point.Select(p => p.position));
         Assert.Equal(1.5f, ai.agent.speed);
-        Car.transform.position = ai.transform.position + new Vector3(3, 0, 0);
-        Host.Frames(2);
-        Assert.Same(ai.state.runingAction, ai._Action);
-        Assert.Equal(4, ai.agent.speed);
+        CF2Input.Press(640, 360);
+        Host.Frames(1);
+        CF2Input.Move(540, 360);
+        var ran = false;
+        for (int i = 0; i < 180 && !ran; i++)
+        {
+            Host.Frames(1);
+            ran = ai._Action == ai.state.runingAction && ai.agent.speed == 4;
+        }
+        CF2Input.Release();
+        Assert.True(ran);
         Car.transform.position = new Vector3(40, 1, -40);
         ai.agent.destination = ai.transform.position;
         Host.Frames(2);
@@ -492,20 +499,23 @@ public class GamePlayTests
     [Fact]
     public void Job24_CamerasAndVisuals()
     {
-        Level0();
-        var car = Car.transform.position;
-        var follow = Play.Named("Follow Camera").transform.position;
-        Assert.Equal(car.z - 10, follow.z, 2);
-        Assert.Equal(car.x, follow.x, 2);
+        Play.Load("GamePlay", () => gm.setData(GameState.selectedItem, "1"));
+        Host.Seconds(2);
+        var truck = Play.Named("Vehicle1").transform;
+        var follow = Host.Objects.First(o => o.name == "Follow Camera" && o.transform.parent == truck);
+        Assert.Equal(truck.position.z - 10, follow.transform.position.z, 2);
+        Assert.Equal(truck.position.x, follow.transform.position.x, 2);
+        Assert.False(Play.Named("Follow Camera").activeInHierarchy);
         Camera.main.transform.rotation = Quaternion.Euler(0, 90, 0);
         var pointer = Play.Named("TargetPointer").transform;
         var screen = (Vector3)(Vector2)Camera.main.WorldToScreenPoint(pointer.position);
         var expected = Vector3.Lerp(pointer.position, screen, 0.5f / 60);
-        var wheel = Play.Named("Wheel0").transform.localRotation.eulerAngles.x;
+        var wheel0 = Host.Objects.First(o => o.name == "Wheel0" && o.activeInHierarchy).transform;
+        var wheel = wheel0.localRotation.eulerAngles.x;
         Host.Frames(1);
         Assert.Equal(Camera.main.transform.forward, Play.Named("HealthBar").transform.forward);
         Assert.Equal(expected, pointer.localPosition);
-        Assert.Equal(wheel + 20 / 60f, Play.Named("Wheel0").transform.localRotation.eulerAngles.x, 2);
+        Assert.Equal(wheel + 20 / 60f, wheel0.localRotation.eulerAngles.x, 2);
         var water = Play.Named("Water").GetComponent<Renderer>().sharedMaterial.GetVector("_WaveOffset");
         Assert.True(water.x > 0);
     }
