@@ -510,7 +510,7 @@ public class GamePlayTests
         var pointer = Play.Named("TargetPointer").transform;
         var screen = (Vector3)(Vector2)Camera.main.WorldToScreenPoint(pointer.position);
         var expected = Vector3.Lerp(pointer.position, screen, 0.5f / 60);
-        var wheel0 = Host.Objects.First(o => o.name == "Wheel0" && o.activeInHierarchy).transform;
+        var wheel0 = Play.Find<WheelRotation>().wheels[0];
         var wheel = wheel0.localRotation.eulerAngles.x;
         Host.Frames(1);
         Assert.Equal(Camera.main.transform.forward, Play.Named("HealthBar").transform.forward);
