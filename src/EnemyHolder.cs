@@ -9,7 +9,7 @@ public class EnemyHolder : MonoBehaviour
     private static EnemyHolder enemyHolder;
 
     [SerializeField]
-    private List<IEnemy> enemies;
+    private List<IEnemy> enemies = new List<IEnemy>();
     /// <summary>
     /// The first instance to wake becomes the shared one; later ones are ignored but not destroyed.
     /// </summary>
@@ -21,12 +21,8 @@ public class EnemyHolder : MonoBehaviour
         }
     }
 
-    /// <summary>
-    /// The list is created in Start, so holdEnemy called before Start throws on a null list.
-    /// </summary>
     private void Start()
     {
-       enemies=new List<IEnemy>();
     }
 
     public static EnemyHolder _Instance
@@ -38,9 +34,8 @@ public class EnemyHolder : MonoBehaviour
                 return enemyHolder;
             }
 
-            // Creating a MonoBehaviour with new gives an object with no GameObject, and its list
-            // stays null because Start never runs.
-            return enemyHolder=new EnemyHolder();
+            // With none in the scene yet, one is made on its own GameObject; AddComponent wakes it.
+            return enemyHolder=new GameObject("EnemyHolder").AddComponent<EnemyHolder>();
         }
     }
 

@@ -29,9 +29,7 @@ public class LevelInfoSetting : MonoBehaviour
             }
             _collectedStar.text = UGameManager.GameManager._instance.getTotleStars().ToString();
             
-            // This loop starts at 1, so level 0's stars are not drawn in test mode, unlike the
-            // normal path.
-            for (int i = 1; i <UGameManager.GameManager._instance.getCompleteLevel() ; i++)
+            for (int i = 0; i <UGameManager.GameManager._instance.getCompleteLevel() ; i++)
             {
                 int starVal = UserData._instance.getStar(i.ToString());
                 setLevels(i,starVal);

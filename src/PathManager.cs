@@ -40,7 +40,7 @@ public class PathManager : MonoBehaviour
             if(indx >= points.Length -1) {
                 dir = -1;
             }
-            indx += dir;
+            indx = Mathf.Clamp(indx + dir, 0, points.Length - 1);
         }
     }
     void OnDrawGizmos()

@@ -15,7 +15,7 @@ public class TargetPointer : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        _TargetPositionIn2D = Camera.main.WorldToScreenPoint(this.transform.position);
+        _TargetPositionIn2D = Camera.main.WorldToScreenPoint(target.transform.position);
 
         // Each frame moves a fraction deltaTime*0.5 of the remaining gap, so at 60 fps it closes
         // about 0.8% per frame and eases in.

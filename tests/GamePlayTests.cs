@@ -324,6 +324,9 @@ public class GamePlayTests
         Assert.Same(first, holder.GetEnemy());
         Assert.Same(second, holder.GetEnemy());
         Assert.Null(holder.GetEnemy());
+        Play.Scene(() => { });
+        EnemyHolder._Instance.holdEnemy(second);
+        Assert.Same(second, EnemyHolder._Instance.GetEnemy());
     }
 
     [Fact]
@@ -424,6 +427,8 @@ public class GamePlayTests
         ai.Damage(1);
         Assert.True(ai.isDead && ai.agent.isStopped);
         Assert.False(ai.GetComponent<Collider>().enabled);
+        Host.Frames(2);
+        Assert.False(ai.GetComponent<Animator>().GetBool("walk"));
     }
 
     [Fact]
@@ -451,7 +456,14 @@ public class GamePlayTests
         Assert.Equal(0, Count("Drone"));
         Host.Seconds(0.2f);
         Assert.Equal(1, Count("Drone"));
-        Host.Seconds(9);
+        var first = Host.Objects.First(o => o.name == "Drone").transform;
+        var top = 0f;
+        for (int i = 0; i < 540; i++)
+        {
+            Host.Frames(1);
+            top = System.Math.Max(top, first.position.z);
+        }
+        Assert.InRange(top, 89.5f, 89.9f);
         Assert.Equal(3, Count("Drone"));
         var spawner = Play.Find<Enemy_Spawner>();
         var drone = Host.Objects.First(o => o.name == "Drone").GetComponent<Platform>();
@@ -476,6 +488,9 @@ public class GamePlayTests
         Assert.Equal("ABCBAB", string.Concat(names));
         path.points = new Transform[0];
         Assert.False(path.GetEnumerator().MoveNext());
+        path.points = new[] { points[0] };
+        route = path.GetEnumerator();
+        Assert.Equal("AAAAAA", string.Concat(names));
     }
 
     [Fact]
@@ -508,7 +523,7 @@ public class GamePlayTests
         Assert.False(Play.Named("Follow Camera").activeInHierarchy);
         Camera.main.transform.rotation = Quaternion.Euler(0, 90, 0);
         var pointer = Play.Named("TargetPointer").transform;
-        var screen = (Vector3)(Vector2)Camera.main.WorldToScreenPoint(pointer.position);
+        var screen = (Vector3)(Vector2)Camera.main.WorldToScreenPoint(Play.Named("WarMachine A").transform.position);
         var expected = Vector3.Lerp(pointer.position, screen, 0.5f / 60);
         var wheel0 = Play.Find<WheelRotation>().wheels[0];
         var wheel = wheel0.localRotation.eulerAngles.x;

@@ -151,7 +151,7 @@ public class MainMenuTests
         });
         Assert.Equal("6", Play.Label("txtStars"));
         Assert.Equal("2 stars", Sprite("Stars2"));
-        Assert.Null(Sprite("Stars0"));
+        Assert.Equal("2 stars", Sprite("Stars0"));
     }
 
     [Fact]

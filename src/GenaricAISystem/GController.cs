@@ -58,7 +58,11 @@ namespace GenaricAISystem
         // Update is called once per frame
         void Update()
         {
-            _Action.DO(this);
+            // A dead enemy runs no action, so nothing plays over its death animation.
+            if (!isDead)
+            {
+                _Action.DO(this);
+            }
         }
         private void OnTriggerEnter(Collider other)
         {

@@ -63,7 +63,7 @@ namespace customWaypoint
             // Moves at most speed units per second and never overshoots the waypoint.
             transform.position = Vector3.MoveTowards(transform.position, nextPoint.position, Time.deltaTime * speed);
 
-            if (Mathf.Sqrt(Vector3.Distance(transform.position, nextPoint.position)) <= reachedDistance * reachedDistance)
+            if (Vector3.Distance(transform.position, nextPoint.position) <= reachedDistance)
             {
                 enumerator.MoveNext();
                 nextPoint = enumerator.Current;

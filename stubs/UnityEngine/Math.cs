@@ -215,6 +215,7 @@ namespace UnityEngine
         public static float Abs(float v) => Math.Abs(v);
         public static float Sqrt(float v) => (float)Math.Sqrt(v);
         public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
+        public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
         public static float Clamp01(float v) => Clamp(v, 0, 1);
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
         public static float Repeat(float t, float length) => Clamp(t - (float)Math.Floor(t / length) * length, 0, length);
