@@ -105,7 +105,6 @@ public static class GamePlayScene
         cut.AddComponent<Camera>();
         game._Acame = cut.AddComponent<AnimationCamera>();
         Host.SetField(game._Acame, "RotationSpeed", 20f);
-        Host.SetField(game._Acame, "_player", players[0]);
         Host.SetField(game._Acame, "uiElements", new[] { hud });
     }
 
