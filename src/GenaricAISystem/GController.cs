@@ -28,7 +28,7 @@ namespace GenaricAISystem
         {
             Debug.Log("Death Animation");
             _animator.SetBool("isDead", true);
-            if ((bool)GetComponent<Collider>())
+            if (GetComponent<Collider>())
             {
                 GetComponent<Collider>().enabled = false;
             }
@@ -106,7 +106,7 @@ namespace GenaricAISystem
             yield return new WaitForSeconds(3);
             // Unity's bool conversion treats an unassigned or destroyed component as false; Legacy
             // enemies never assign an Animator.
-            if ((bool)_animator)
+            if (_animator)
             {
                 _animator.enabled = false;
             }

@@ -2,8 +2,6 @@ namespace HeliAI
 {
     using UnityEngine;
 
-    using static UnityEngine.Object;
-
     [CreateAssetMenu(fileName = "flyingAction")]
     public class Flying_action : Action
     {

@@ -2,8 +2,6 @@ namespace HeliAI
 {
     using UnityEngine;
 
-    using static UnityEngine.Object;
-
     [CreateAssetMenu(fileName = "MovingState")]
     public class Patroling_Action : Action
     {

@@ -2,8 +2,6 @@ namespace HeliAI
 {
     using UnityEngine;
 
-    using static UnityEngine.Object;
-
     public class StateController : MonoBehaviour
     {
         private HeliAI Heli;
