@@ -77,7 +77,6 @@ public class MainMenuUI : MonoBehaviour
         Time.timeScale = 1.0f;
         int value =  UGameManager.GameManager._instance.getCompleteLevel();
         unlocklevel(value);
-        int complete = UGameManager.GameManager._instance.getCompleteLevel();
         Debug.Log(UGameManager.GameManager._instance.getIntData(GameState.unlockAll)==1);
         // Ad calls are wrapped so an ad failure does not stop the button animations and analytics
         // setup below.
@@ -155,7 +154,6 @@ public class MainMenuUI : MonoBehaviour
     IEnumerator startAnimation()
     {
         yield return new WaitForSeconds(0.5f);
-        int i = 1;
         float sh = Screen.height;
         
         foreach (var  btn in mainMenuBtn)
@@ -164,7 +162,6 @@ public class MainMenuUI : MonoBehaviour
             sh -= (sh/3);
             Debug.Log(sh);
             btn.transform.DOMoveY((Screen.height-sh),0.5f,false).SetEase(Ease.OutBack);
-            i += 100;
             yield return new WaitForSeconds(1.0f);
         }
 

@@ -66,7 +66,7 @@ public class MissileController : MonoBehaviour
         
         if (other.CompareTag("locked"))
         {
-            GameObject fx=Instantiate(expolisionFX, transform.position, Quaternion.identity);
+            Instantiate(expolisionFX, transform.position, Quaternion.identity);
             other.gameObject.SetActive(false);
             other.gameObject.tag = "Untagged";
             other.gameObject.GetComponent<MapMarker>().isActive = false;

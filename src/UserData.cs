@@ -69,7 +69,6 @@ public class UserData
 
   public int getAchivement(string AchivementName)
   {
-    int total =PlayerPrefs.GetInt(AchivementName);
     return PlayerPrefs.GetInt(AchivementName);
   }
 

@@ -74,7 +74,6 @@ namespace UGameManager
         IEnumerator CutSceneCamera()
         {
             Debug.Log("start");
-            var distance = Vector3.Distance(transform.position, Target.localPosition);
             // waitTime drops by deltaTime * Speed, so with waitTime 10 and Speed 10 this phase
             // lasts about one second.
             while (waitTime > 0f)
@@ -88,8 +87,6 @@ namespace UGameManager
                 // Lerp clamps t to 1, so with Speed at or above 0.5 the height jumps straight to
                 // wantedHeight.
                 currentHeight = Mathf.Lerp(currentHeight, wantedHeight, Time.deltaTime + Speed * 2);
-
-                distance = Vector3.Distance(transform.position, Target.localPosition);
 
                 transform.position = Vector3.Lerp(
                 transform.position,
@@ -117,7 +114,6 @@ namespace UGameManager
             while (waitTime > 0f)
             {
                 waitTime -= Time.deltaTime * Speed;
-                var distance = Vector3.Distance(transform.position, playerTran.localPosition);
                 transform.LookAt(Target);
 
                 transform.position = Vector3.MoveTowards(transform.position, playerTran.position, Time.deltaTime * RotationSpeed);
