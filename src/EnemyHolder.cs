@@ -57,9 +57,9 @@ public class EnemyHolder : MonoBehaviour
     {
         if (enemies.Count>0)
         {
-            var temp = enemies[0];
-            releaseEnemy(temp);
-            return temp;
+            var enemy = enemies[0];
+            releaseEnemy(enemy);
+            return enemy;
 
         }
 

@@ -128,11 +128,10 @@ public class Inventory : MonoBehaviour
         {
 
             UGameManager.GameManager._instance.UnloackWeapone(_lockItem,1);
-            // Despite its name this holds the price; for example 500 coins minus a price of 300
-            // saves 200.
-            int remainingCoins = itemInfos[_lockItem].coins;
+            // For example, 500 coins minus a price of 300 saves 200.
+            int price = itemInfos[_lockItem].coins;
             Debug.Log(itemInfos[_lockItem].coins);
-            int totleCoins = currentTotleCoins-remainingCoins;
+            int totleCoins = currentTotleCoins-price;
             // Price and lock state are changed only on the in-memory ItemInfo; ownership persists
             // only through UnloackWeapone.
             itemInfos[_lockItem].coins = 0;

@@ -264,12 +264,12 @@ public class MainMenuUI : MonoBehaviour
 
     public void resetAchivment()
     {
-        HandleAction1(true);
+        DeleteAchivements(true);
     }
 
-    private void HandleAction1(bool obj)
+    private void DeleteAchivements(bool isConfirmed)
     {
-        if (obj)
+        if (isConfirmed)
         {
             PlayerPrefs.DeleteKey("CompleteAchivement");
             PlayerPrefs.DeleteKey("CrashAchivement");

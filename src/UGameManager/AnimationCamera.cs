@@ -66,9 +66,9 @@ namespace UGameManager
             _player = _vehicle;
         }
 
-        public void SetPlayerPosition(Transform _player)
+        public void SetPlayerPosition(Transform _playerPosition)
         {
-            playerTran = _player;
+            playerTran = _playerPosition;
         }
 
         IEnumerator CutSceneCamera()

@@ -37,16 +37,16 @@ namespace UGameManager
         }
         public int getCurrentLevel()
         {
-            string noOfLevels = UserData._instance.getData(GameState.currentLevel);
+            string storedValue = UserData._instance.getData(GameState.currentLevel);
             // An empty stored value reads as 0. Non-numeric text would make int.Parse throw.
-            noOfLevels = noOfLevels == "" ? "0" : noOfLevels;
-            return int.Parse(noOfLevels);
+            storedValue = storedValue == "" ? "0" : storedValue;
+            return int.Parse(storedValue);
         }
         public int getCompleteLevel()
         {
-            string noOfLevels = UserData._instance.getData(GameState.completedLevel);
-            noOfLevels = noOfLevels == "" ? "0" : noOfLevels;
-            return int.Parse(noOfLevels);
+            string storedValue = UserData._instance.getData(GameState.completedLevel);
+            storedValue = storedValue == "" ? "0" : storedValue;
+            return int.Parse(storedValue);
         }
         public void setCurrentLevel(int level)
         {
@@ -59,9 +59,9 @@ namespace UGameManager
         }
         public int getIntData(GameState gameState)
         {
-            string noOfLevels = UserData._instance.getData(gameState);
-            noOfLevels = noOfLevels == "" ? "0" : noOfLevels;
-            return int.Parse(noOfLevels);
+            string storedValue = UserData._instance.getData(gameState);
+            storedValue = storedValue == "" ? "0" : storedValue;
+            return int.Parse(storedValue);
         }
         public bool weaponeIsLocked(int weaponeNumber)
         {

@@ -22,14 +22,14 @@ namespace UnityStandardAssets.Water
             if (!sharedMaterial)
                 return;
 
-            Vector4 v = sharedMaterial.GetVector("WaveSpeed");
-            var scale = sharedMaterial.GetFloat("_WaveScale");
+            Vector4 waveSpeed = sharedMaterial.GetVector("WaveSpeed");
+            var waveScale = sharedMaterial.GetFloat("_WaveScale");
             float t = Time.time/20.0f;
-            Vector4 offsetClamped = v * (t * scale);
+            Vector4 offset = waveSpeed * (t * waveScale);
             // Wraps each component into [0, 1), so 2.3 becomes 0.3. Offsets stay small however
             // long the game runs.
-            var vector5 = new Vector4(Mathf.Repeat(offsetClamped.x, 1.0f), Mathf.Repeat(offsetClamped.y, 1.0f), Mathf.Repeat(offsetClamped.z, 1.0f), Mathf.Repeat(offsetClamped.w, 1.0f));
-            sharedMaterial.SetVector("_WaveOffset", vector5);
+            var offsetClamped = new Vector4(Mathf.Repeat(offset.x, 1.0f), Mathf.Repeat(offset.y, 1.0f), Mathf.Repeat(offset.z, 1.0f), Mathf.Repeat(offset.w, 1.0f));
+            sharedMaterial.SetVector("_WaveOffset", offsetClamped);
         }
     }
 }
